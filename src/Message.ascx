@@ -1,0 +1,4 @@
+<%@ Control Language="C#" AutoEventWireup="true" CodeFile="Message.ascx.cs" Inherits="Message" %>
+<div id="divMessage" runat="server" class="message">
+    <asp:Label ID="lblMessage" runat="server" />
+</div>
