@@ -7,7 +7,7 @@ export WEB_PORT MONO_PORT RUN
 MCS := mcs -nologo -target:library
 APACHE := apache2 -f $(CURDIR)/apache.conf
 
-all: src/Bin/TellaVexLibrary.dll
+all: src/Bin/TellaVexLibrary.dll src/App_Data/FMS.db
 
 src/Bin/TellaVexLibrary.dll: $(wildcard TellaVexLibrary/*.cs)
 	mkdir -p src/Bin
@@ -26,7 +26,7 @@ start: all
 	setsid nohup mod-mono-server4 --address 127.0.0.1 --port $(MONO_PORT) --applications /:$(CURDIR)/src \
 		--nonstop --pidfile $(RUN)/mono.pid > $(RUN)/mono.log 2>&1 < /dev/null &
 	$(APACHE) -k start
-	for i in $$(seq 180); do curl -sf -o /dev/null http://127.0.0.1:$(WEB_PORT)/AdminManagement.aspx && break; sleep 1; done
+	for i in $$(seq 180); do curl -sf -o /dev/null http://127.0.0.1:$(WEB_PORT)/Login.aspx && break; sleep 1; done
 	@echo "Site: http://127.0.0.1:$(WEB_PORT)/Login.aspx"
 
 stop:

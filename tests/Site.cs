@@ -19,6 +19,10 @@ public class Site
 
     public string Location => Response.Headers.Location?.ToString();
 
+    // The sign-in page, filled in and sent.
+    public static Site SignIn(string code, string password) =>
+        new Site().Get("/Login.aspx").Post("", "txtEmployeeCode", code, "txtPassword", password, "btnLogin", "Sign in");
+
     public Site Get(string pagePath)
     {
         path = pagePath;
