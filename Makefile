@@ -7,7 +7,7 @@ export WEB_PORT MONO_PORT RUN
 MCS := mcs -nologo -target:library
 APACHE := apache2 -f $(CURDIR)/apache.conf
 
-all: src/Bin/TellaVexLibrary.dll src/App_Data/FMS.db
+all: src/Bin/TellaVexLibrary.dll src/Bin/System.Web.DataVisualization.dll src/App_Data/FMS.db
 
 src/Bin/TellaVexLibrary.dll: $(wildcard TellaVexLibrary/*.cs)
 	mkdir -p src/Bin
@@ -32,6 +32,7 @@ start: all
 stop:
 	-$(APACHE) -k stop
 	-[ -f $(RUN)/mono.pid ] && kill $$(cat $(RUN)/mono.pid); rm -f $(RUN)/mono.pid
+	for i in $$(seq 50); do [ -f $(RUN)/apache.pid ] || break; sleep 0.2; done
 
 test:
 	rm -f src/App_Data/FMS.db
