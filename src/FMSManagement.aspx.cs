@@ -424,6 +424,8 @@ public partial class Dashboard_FMSManagement : System.Web.UI.Page
             if (this.vsMasterDataSet != null)
             {
                 this.grdMasterView.PageIndex = e.NewPageIndex;
+                this.grdMasterView.DataSource = this.vsMasterDataSet;
+                this.grdMasterView.DataBind();
             }
         }
         catch (Exception ex)
@@ -450,7 +452,25 @@ public partial class Dashboard_FMSManagement : System.Web.UI.Page
     /// <param name="e"></param>
     protected void lnkDownload_Click(object sender, EventArgs e)
     {
-      
+        try
+        {
+            LinkButton lnkDocumentFile = sender as LinkButton;
+            string documentFile = lnkDocumentFile.CommandArgument.ToString();
+            byte[] document = File.ReadAllBytes(Server.MapPath(documentFile));
+            Response.Clear();
+            Response.ContentType = "application/octet-stream";
+            Response.AppendHeader("Content-Disposition", "attachment; filename=" + Path.GetFileName(documentFile));
+            Response.BinaryWrite(document);
+            Response.End();
+        }
+        catch (System.Threading.ThreadAbortException)
+        {
+            // Response.End ends the request here, after the file is sent
+        }
+        catch (Exception ex)
+        {
+            MessageBox.Show(Message.MessageType.err, ex.ToString());
+        }
     }
 
     /// <summary>
@@ -798,6 +818,10 @@ public partial class Dashboard_FMSManagement : System.Web.UI.Page
     {
         try
         {
+            if (e.Row.RowType == DataControlRowType.Pager)
+            {
+                return;
+            }
             if (SessionManager.EmployeeCode == System.Configuration.ConfigurationManager.AppSettings["RequestUpdate"].ToString())
             {
                 e.Row.Cells[1].Visible = true;

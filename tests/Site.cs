@@ -42,6 +42,10 @@ public class Site
         return Read(new HttpRequestMessage(HttpMethod.Post, path) { Content = new FormUrlEncodedContent(form) });
     }
 
+    // Changes the site's database directly (FMS_DB), to set up or undo a case.
+    public static void Sql(string sql) =>
+        Process.Start("sqlite3", new[] { Environment.GetEnvironmentVariable("FMS_DB"), sql }).WaitForExit();
+
     Site Read(HttpRequestMessage request)
     {
         Response = client.Send(request);
