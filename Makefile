@@ -24,7 +24,7 @@ src/App_Data/FMS.db: src/App_Data/FMS.sql
 start: all
 	mkdir -p $(RUN)
 	setsid nohup mod-mono-server4 --address 127.0.0.1 --port $(MONO_PORT) --applications /:$(CURDIR)/src \
-		--nonstop --pidfile $(RUN)/mono.pid > $(RUN)/mono.log 2>&1 < /dev/null &
+		--nonstop > $(RUN)/mono.log 2>&1 < /dev/null & echo $$! > $(RUN)/mono.pid
 	$(APACHE) -k start
 	for i in $$(seq 180); do curl -sf -o /dev/null http://127.0.0.1:$(WEB_PORT)/Login.aspx && break; sleep 1; done
 	@echo "Site: http://127.0.0.1:$(WEB_PORT)/Login.aspx"
