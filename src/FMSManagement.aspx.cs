@@ -547,7 +547,7 @@ public partial class Dashboard_FMSManagement : System.Web.UI.Page
                 }
                 else if (contentType == ".doc" || contentType == ".docx")
                 {
-                    video.Text = "<iframe src='" + HttpUtility.HtmlAttributeEncode("https://docs.google.com/gview?embedded=true&url=" + filePath) + "' width='100%' height='100%' frameborder='0'></ iframe >";
+                    video.Text = "<iframe src='" + HttpUtility.HtmlAttributeEncode("https://docs.google.com/gview?embedded=true&url=" + filePath) + "' width='100%' height='100%' frameborder='0'></iframe>";
                 }
 
                 pnl.Controls.Add(video);

@@ -78,6 +78,16 @@ public class DashboardTests
     {
         var site = Dashboard("E003", "ravi1").Post("btnLibrary").Post("btnVideo").Post("grdMasterView$ctl02$lbtnOpenfile");
         Assert.Matches("<div id=\"pnl\">\\s*<video src='http://[^/]+/Library/Induction.mp4'[^>]*type='video/mp4' controls />", site.Html);
+        Site.Sql("UPDATE FMS_Library SET DocumentFile = '~/Library/Induction.docx' WHERE LibraryID = 7");
+        try
+        {
+            site = Dashboard("E003", "ravi1").Post("btnLibrary").Post("btnVideo").Post("grdMasterView$ctl02$lbtnOpenfile");
+            Assert.Matches("<div id=\"pnl\">\\s*<iframe src='[^']*url=http://[^/]+/Library/Induction.docx'[^>]*></iframe>", site.Html);
+        }
+        finally
+        {
+            Site.Sql("UPDATE FMS_Library SET DocumentFile = '~/Library/Induction.mp4' WHERE LibraryID = 7");
+        }
     }
 
     [Fact]
