@@ -801,7 +801,7 @@ public partial class Dashboard_FMSManagement : System.Web.UI.Page
         try
         {
            
-            if (this.vsMasterDataSet != null)
+            if (this.vsRequestDataSet != null)
             {
                 this.grdRequest.PageIndex = e.NewPageIndex;
                 this.grdRequest.DataSource = this.vsRequestDataSet;
@@ -847,6 +847,7 @@ public partial class Dashboard_FMSManagement : System.Web.UI.Page
             dr["FMSRequestID"] = typeOfLink.CommandArgument.ToString();
             dr["IsUpdated"] = true;
             TransactionManager.Update(dr, "FMS_FMSRequest");
+            GetRequestData();
         }
         catch (Exception ex)
         {
