@@ -81,7 +81,7 @@ public class DashboardTests
         Site.Sql("UPDATE FMS_Library SET DocumentFile = '~/Library/Induction.docx' WHERE LibraryID = 7");
         try
         {
-            site = Dashboard("E003", "ravi1").Post("btnLibrary").Post("btnVideo").Post("grdMasterView$ctl02$lbtnOpenfile");
+            site.Post("btnVideo").Post("grdMasterView$ctl02$lbtnOpenfile");
             Assert.Matches("<div id=\"pnl\">\\s*<iframe src='[^']*url=http://[^/]+/Library/Induction.docx'[^>]*></iframe>", site.Html);
         }
         finally
