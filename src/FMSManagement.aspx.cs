@@ -486,8 +486,8 @@ public partial class Dashboard_FMSManagement : System.Web.UI.Page
             LinkButton lbtnDocumentFile = sender as LinkButton;
             string documentFile = lbtnDocumentFile.CommandArgument.ToString();
             string serverIP = HttpContext.Current.Request.Url.Authority;
-            string documnetPath = documentFile.Remove(0, 1);
-            string filePath = "http://" + serverIP + documnetPath;
+            string documentPath = documentFile.Remove(0, 1);
+            string filePath = "http://" + serverIP + documentPath;
 
             if (!string.IsNullOrEmpty(filePath))
             {
@@ -514,8 +514,8 @@ public partial class Dashboard_FMSManagement : System.Web.UI.Page
             LinkButton lbtnDocumentFile = sender as LinkButton;
             string documentFile = lbtnDocumentFile.CommandArgument.ToString();
             string serverIP = HttpContext.Current.Request.Url.Authority;
-            string documnetPath = documentFile.Remove(0, 1);
-            string filePath = "http://" + serverIP + documnetPath;
+            string documentPath = documentFile.Remove(0, 1);
+            string filePath = "http://" + serverIP + documentPath;
             if (!string.IsNullOrEmpty(filePath))
             {
                 string contentType = Path.GetExtension(filePath);
