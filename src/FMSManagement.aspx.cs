@@ -701,9 +701,9 @@ public partial class Dashboard_FMSManagement : System.Web.UI.Page
             this.chartSupervisorAudit.ChartAreas[0].Area3DStyle.Inclination = 10;  // degree of tilt 
 
             //*****************Chart Coloring & Label Name and Value Assign************************ 
-            foreach (System.Web.UI.DataVisualization.Charting.Series charts in this.chartSupervisorAudit.Series)
+            foreach (System.Web.UI.DataVisualization.Charting.Series series in this.chartSupervisorAudit.Series)
             {
-                foreach (System.Web.UI.DataVisualization.Charting.DataPoint point in charts.Points)
+                foreach (System.Web.UI.DataVisualization.Charting.DataPoint point in series.Points)
                 {
                     switch (point.AxisLabel)
                     {
@@ -842,9 +842,9 @@ public partial class Dashboard_FMSManagement : System.Web.UI.Page
     {
         try
         {
-            LinkButton typeOfLink = sender as LinkButton;
-            System.Data.DataRow dr = InformationManager.GetDataRow("FMS_FMSRequest", "FMSRequestID", typeOfLink.CommandArgument.ToString());
-            dr["FMSRequestID"] = typeOfLink.CommandArgument.ToString();
+            LinkButton lnkUpdate = sender as LinkButton;
+            System.Data.DataRow dr = InformationManager.GetDataRow("FMS_FMSRequest", "FMSRequestID", lnkUpdate.CommandArgument.ToString());
+            dr["FMSRequestID"] = lnkUpdate.CommandArgument.ToString();
             dr["IsUpdated"] = true;
             TransactionManager.Update(dr, "FMS_FMSRequest");
             GetRequestData();
