@@ -111,9 +111,9 @@ public partial class Dashboard_FMSManagement : System.Web.UI.Page
                 string VirtualAudit = this.vsMasterDataSet.Tables[0].Rows[0]["VirtualAudit"].ToString();
 
                 string PIApprovalEmpCode = string.Empty;
-                if (System.Configuration.ConfigurationManager.AppSettings["PIApprovalEmpCode"] != null && !string.IsNullOrEmpty(System.Configuration.ConfigurationManager.AppSettings["PIApprovalEmpCode"].ToString()))
+                if (System.Configuration.ConfigurationManager.AppSettings["PIApprovalEmpCode"] != null && !string.IsNullOrEmpty(System.Configuration.ConfigurationManager.AppSettings["PIApprovalEmpCode"]))
                 {
-                    PIApprovalEmpCode = System.Configuration.ConfigurationManager.AppSettings["PIApprovalEmpCode"].ToString();
+                    PIApprovalEmpCode = System.Configuration.ConfigurationManager.AppSettings["PIApprovalEmpCode"];
                 }
 
                 if (SessionManager.EmployeeCode == PIApprovalEmpCode)
@@ -455,7 +455,7 @@ public partial class Dashboard_FMSManagement : System.Web.UI.Page
         try
         {
             LinkButton lnkDocumentFile = sender as LinkButton;
-            string documentFile = lnkDocumentFile.CommandArgument.ToString();
+            string documentFile = lnkDocumentFile.CommandArgument;
             byte[] document = File.ReadAllBytes(Server.MapPath(documentFile));
             Response.Clear();
             Response.ContentType = "application/octet-stream";
@@ -484,7 +484,7 @@ public partial class Dashboard_FMSManagement : System.Web.UI.Page
         {
 
             LinkButton lbtnDocumentFile = sender as LinkButton;
-            string documentFile = lbtnDocumentFile.CommandArgument.ToString();
+            string documentFile = lbtnDocumentFile.CommandArgument;
             string serverIP = HttpContext.Current.Request.Url.Authority;
             string documentPath = documentFile.Remove(0, 1);
             string filePath = "http://" + serverIP + documentPath;
@@ -512,7 +512,7 @@ public partial class Dashboard_FMSManagement : System.Web.UI.Page
         try
         {
             LinkButton lbtnDocumentFile = sender as LinkButton;
-            string documentFile = lbtnDocumentFile.CommandArgument.ToString();
+            string documentFile = lbtnDocumentFile.CommandArgument;
             string serverIP = HttpContext.Current.Request.Url.Authority;
             string documentPath = documentFile.Remove(0, 1);
             string filePath = "http://" + serverIP + documentPath;
@@ -685,7 +685,7 @@ public partial class Dashboard_FMSManagement : System.Web.UI.Page
 
             for (int j = 0; j < this.vsChartDataTableSupervisorAudit.Columns.Count; j++)
             {
-                x[j] = this.vsChartDataTableSupervisorAudit.Columns[j].ColumnName.ToString();
+                x[j] = this.vsChartDataTableSupervisorAudit.Columns[j].ColumnName;
                 y[j] = GenericConversion.ConvertToInt32(this.vsChartDataTableSupervisorAudit.Rows[0][j].ToString());
             }
 
@@ -843,8 +843,8 @@ public partial class Dashboard_FMSManagement : System.Web.UI.Page
         try
         {
             LinkButton lnkUpdate = sender as LinkButton;
-            System.Data.DataRow dr = InformationManager.GetDataRow("FMS_FMSRequest", "FMSRequestID", lnkUpdate.CommandArgument.ToString());
-            dr["FMSRequestID"] = lnkUpdate.CommandArgument.ToString();
+            System.Data.DataRow dr = InformationManager.GetDataRow("FMS_FMSRequest", "FMSRequestID", lnkUpdate.CommandArgument);
+            dr["FMSRequestID"] = lnkUpdate.CommandArgument;
             dr["IsUpdated"] = true;
             TransactionManager.Update(dr, "FMS_FMSRequest");
             GetRequestData();
